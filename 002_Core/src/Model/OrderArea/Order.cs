@@ -58,7 +58,7 @@ namespace Core.Model.OrderArea
             // The instance itself is the cached object, keyed through its own OrderID.
             attrib.CacheObject = this;
             manager.UpdateCache(attrib);
-            throw new System.NotImplementedException();
+            return true;
         }
 
 
