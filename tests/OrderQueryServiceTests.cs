@@ -24,7 +24,7 @@ namespace Tests
         }
 
         [Fact]
-        public void QueryByFirstNameIsCachedPerFirstName()
+        public void QueryByFirstNameIsCachedPerFirstNameAndPage()
         {
             using (OrderQueryServiceInterface queryService = InstancePoolResolver.Resolve<OrderQueryServiceInterface>())
             {
@@ -32,6 +32,7 @@ namespace Tests
 
                 Assert.Equal(first, queryService.QueryByFirstName("aaron", FirstPage()).List[0].OrderID);
                 Assert.NotEqual(first, queryService.QueryByFirstName("betty", FirstPage()).List[0].OrderID);
+                Assert.NotEqual(first, queryService.QueryByFirstName("aaron", FirstPage() with { PageIndex = 1 }).List[0].OrderID);
             }
         }
 

@@ -15,7 +15,7 @@ namespace Core.DataProvider
     class OrderQueryServiceSqlDataProvider : IOrderQueryServiceDataProvider
     {
         /// <summary>
-        /// pgInfo is accepted but not applied: every matching row is returned.
+        /// Returns the page that pgInfo asks for (PageIndex from 0), in FirstName order.
         /// </summary>
         public QueryResult<OrderDto> QueryByFirstName(string firstName, PagingInfo pgInfo)
         {
@@ -23,21 +23,26 @@ namespace Core.DataProvider
             // as a substring of FirstName.
             string query = @"
 
-                                SELECT  *
+                                SELECT  *, COUNT(*) OVER() AS TotalCount
                                 FROM    Orders
                                 WHERE   FirstName LIKE '%'+@FirstName+'%'
+                                ORDER BY FirstName
+                                OFFSET  @PageIndex * @PageSize ROWS
+                                FETCH NEXT @PageSize ROWS ONLY
                                 /*    Normal Read      */
 
 ";
             SqlParameter[] sp = {
-                                        new SqlParameter("@FirstName",firstName)
+                                        new SqlParameter("@FirstName",firstName),
+                                        new SqlParameter("@PageIndex",pgInfo.PageIndex),
+                                        new SqlParameter("@PageSize",pgInfo.PageSize)
                                 };
-            SqlDataReader sqlDataReader = SqlHelperCoordinator.ExecuteReader(
+            using SqlDataReader sqlDataReader = SqlHelperCoordinator.ExecuteReader(
                                                                               CommandType.Text,
                                                                               query,
                                                                               sp);
             var queryResult = new QueryResult<OrderDto>();
-            // TotalCount counts the rows read here, so it always equals List.Count.
+            // TotalCount counts every matching row, not only those of this page.
             while (sqlDataReader.Read())
             {
                 var orderDto = new OrderDto();
@@ -45,14 +50,13 @@ namespace Core.DataProvider
                 orderDto.FirstName = sqlDataReader["FirstName"].ToString();
                 orderDto.LastName = sqlDataReader["LastName"].ToString();
                 queryResult.List.Add(orderDto);
-                queryResult.TotalCount++;
+                queryResult.TotalCount = (int)sqlDataReader["TotalCount"];
             }
             return queryResult;
         }
 
         /// <summary>
-        /// email is not used in the query, so every row of Orders is returned whatever value is
-        /// passed.
+        /// Returns the orders placed with the given e-mail address.
         /// </summary>
         public QueryResult<OrderDto> QueryByEmail(string email)
         {
@@ -60,13 +64,14 @@ namespace Core.DataProvider
 
                                 SELECT  *
                                 FROM    Orders
+                                WHERE   Email = @Email
                                 /*    Optimization_Sales      */
 
 ";
-            SqlDataReader sqlDataReader = SqlHelperCoordinator.ExecuteReader(
+            using SqlDataReader sqlDataReader = SqlHelperCoordinator.ExecuteReader(
                                                                               CommandType.Text,
                                                                               query,
-                                                                              new SqlParameter[0]);
+                                                                              new SqlParameter[] { new SqlParameter("@Email",email) });
             var queryResult = new QueryResult<OrderDto>();
             while (sqlDataReader.Read())
             {

@@ -16,10 +16,10 @@ namespace Core.QueryService
     public class OrderQueryService: OrderQueryServiceInterface
     {
         /// <summary>
-        /// The {0} placeholder in the key takes the first argument, so results for one first name
-        /// share a cache entry regardless of paging info.
+        /// The {0} and {1} placeholders in the key take the first name and the paging info's values,
+        /// so each page of one first name has its own cache entry.
         /// </summary>
-        [CachableAttribute(Key = "OrderQueryService_QueryByFirstName_{0}", Location = "OrdersQuery", CacheAction = CacheAction.Get)]
+        [CachableAttribute(Key = "OrderQueryService_QueryByFirstName_{0}_{1}", Location = "OrdersQuery", CacheAction = CacheAction.Get)]
         public override CoreFramework.QueryService.QueryResult<OrderDto> QueryByFirstName(string firstName, PagingInfo pgInfo)
         {
             QueryResult<OrderDto> result = new QueryResult<OrderDto>();

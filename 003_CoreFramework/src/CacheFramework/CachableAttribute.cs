@@ -3,8 +3,8 @@ using System;
 namespace CoreFramework.CacheFramework
 {
     /// <summary>
-    /// Key is a format whose {0} takes the value that KeyPath names: with no KeyPath the first
-    /// argument, "{n}.Prop" a property of the n-th argument, or a parameter's name.
+    /// Key is a format: with no KeyPath, {n} takes the n-th argument; else {0} takes the value that
+    /// KeyPath names, "{n}.Prop" a property of the n-th argument, or a parameter's name.
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
     public class CachableAttribute : Attribute

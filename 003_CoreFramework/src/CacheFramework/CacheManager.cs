@@ -28,17 +28,17 @@ namespace CoreFramework.CacheFramework
 
         internal string BuildKey(CachableAttribute attrib, object[] arguments, ParameterInfo[] parameters)
         {
-            object value = arguments[0];
-            if (attrib.KeyPath != null)
+            if (attrib.KeyPath == null)
             {
-                string[] path = attrib.KeyPath.Split('.');
-                value = path[0].StartsWith("{")
-                    ? arguments[int.Parse(path[0].Trim('{', '}'))]
-                    : arguments[Array.FindIndex(parameters, parameter => parameter.Name == path[0])];
-                for (int i = 1; i < path.Length; i++)
-                {
-                    value = value.GetType().GetProperty(path[i]).GetValue(value);
-                }
+                return string.Format(attrib.Key, arguments);
+            }
+            string[] path = attrib.KeyPath.Split('.');
+            object value = path[0].StartsWith("{")
+                ? arguments[int.Parse(path[0].Trim('{', '}'))]
+                : arguments[Array.FindIndex(parameters, parameter => parameter.Name == path[0])];
+            for (int i = 1; i < path.Length; i++)
+            {
+                value = value.GetType().GetProperty(path[i]).GetValue(value);
             }
             return string.Format(attrib.Key, value);
         }

@@ -1,9 +1,10 @@
 namespace CoreFramework.QueryService
 {
     /// <summary>
-    /// Which page of a query is asked for and how it is sorted.
+    /// Which page of a query is asked for and how it is sorted; as a record it prints its values, so
+    /// a cache key can hold them.
     /// </summary>
-    public class PagingInfo
+    public record PagingInfo
     {
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
