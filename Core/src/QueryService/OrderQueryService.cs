@@ -31,16 +31,16 @@ namespace Core.QueryService
             // The loop runs exactly once, producing a single sample order per call.
             for (int i = 0; i < 1; i++)
             {
-                OrderDto cust = new OrderDto();
+                OrderDto orderDto = new OrderDto();
                 // Each field embeds the current time, so an uncached call returns different text
                 // every time.
-                cust.BuyWhat = string.Format("Buywhat {0}", DateTime.Now.ToString());
-                cust.FirstName = string.Format("FirstName {0}", DateTime.Now.ToString());
-                cust.LastName = string.Format("LastName {0}", DateTime.Now.ToString());
-                cust.Email = string.Format("Email {0}", DateTime.Now.ToString());
-                cust.OrderID = Guid.NewGuid();
+                orderDto.BuyWhat = string.Format("Buywhat {0}", DateTime.Now.ToString());
+                orderDto.FirstName = string.Format("FirstName {0}", DateTime.Now.ToString());
+                orderDto.LastName = string.Format("LastName {0}", DateTime.Now.ToString());
+                orderDto.Email = string.Format("Email {0}", DateTime.Now.ToString());
+                orderDto.OrderID = Guid.NewGuid();
 
-                result.List.Add(cust);
+                result.List.Add(orderDto);
             }
             return result;
         }
@@ -58,16 +58,16 @@ namespace Core.QueryService
 
             for (int i = 0; i < 1; i++)
             {
-                OrderDto cust = new OrderDto();
-                cust.BuyWhat = string.Format("Buywhat {0}", DateTime.Now.ToString());
-                cust.FirstName = string.Format("FirstName {0}", DateTime.Now.ToString());
-                cust.LastName = string.Format("LastName {0}", DateTime.Now.ToString());
+                OrderDto orderDto = new OrderDto();
+                orderDto.BuyWhat = string.Format("Buywhat {0}", DateTime.Now.ToString());
+                orderDto.FirstName = string.Format("FirstName {0}", DateTime.Now.ToString());
+                orderDto.LastName = string.Format("LastName {0}", DateTime.Now.ToString());
                 // Unlike the first-name query, the e-mail is echoed back unchanged, so the
                 // returned order matches the lookup value.
-                cust.Email = email;
-                cust.OrderID = Guid.NewGuid();
+                orderDto.Email = email;
+                orderDto.OrderID = Guid.NewGuid();
 
-                result.List.Add(cust);
+                result.List.Add(orderDto);
             }
             return result;
         }
