@@ -20,7 +20,7 @@ namespace Core.QueryService
         /// so each page of one first name has its own cache entry.
         /// </summary>
         [CachableAttribute(Key = "OrderQueryService_QueryByFirstName_{0}_{1}", Location = "OrdersQuery", CacheAction = CacheAction.Get)]
-        public override CoreFramework.QueryService.QueryResult<OrderDto> QueryByFirstName(string firstName, PagingInfo pgInfo)
+        public override QueryResult<OrderDto> QueryByFirstName(string firstName, PagingInfo pgInfo)
         {
             QueryResult<OrderDto> result = new QueryResult<OrderDto>();
             result.List = new List<OrderDto>();
@@ -50,7 +50,7 @@ namespace Core.QueryService
         /// result.
         /// </summary>
         [CachableAttribute(Key = "OrderQueryService_QueryByEmail_{0}", Location = "OrdersQuery", CacheAction = CacheAction.Get)]
-        public override CoreFramework.QueryService.QueryResult<OrderDto> QueryByEmail(string email)
+        public override QueryResult<OrderDto> QueryByEmail(string email)
         {
             QueryResult<OrderDto> result = new QueryResult<OrderDto>();
             result.List = new List<OrderDto>();
